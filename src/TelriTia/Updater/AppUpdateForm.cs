@@ -3,14 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-using Languages;
-using TelriTia.Utils;
-using GFWizardBase.Net;
 using TelriTia.Controls;
-using TelriTia.CommonApplication;
-using GFWizardBase.Net.Enums;
-using GFWizardBase.Net.Interfaces;
-using GFWizardBase.Common.Models;
 using GFWizardBase;
 
 namespace TelriTia.Updater

@@ -1,0 +1,92 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TelriTia.Updater;
+using Xunit;
+
+namespace TelriTia.Tests
+{
+    public class AppUpdateFormTests : IDisposable
+    {
+        readonly AppUpdateForm form;
+
+        public AppUpdateFormTests()
+        {
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            form = new AppUpdateForm();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        T Get<T>(string field)
+        {
+            return (T)typeof(AppUpdateForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Theory]
+        [InlineData("checking", "appupdater", 1, true, false, "Checking for updates...")]
+        [InlineData("download", "appupdater", 1, true, false, "Downloading...")]
+        [InlineData("install", "appupdater", 1, false, true, "Ready to install")]
+        [InlineData("install", "firmwareupdater", 1, true, true, "Ready to update")]
+        [InlineData("up-to-date", "appupdater", 2, false, false, null)]
+        [InlineData("error", "appupdater", 3, false, false, null)]
+        [InlineData("main", "appupdater", 0, false, false, null)]
+        public void SwitchPage_SelectsTheTabAndButtons(string page, string opener, int tab, bool cancel, bool relaunch, string status)
+        {
+            form.Opener = opener;
+            Get<Button>("btn_cancel").Enabled = false;
+            form.SwitchPage(page);
+
+            Assert.Equal(tab, Get<TabControl>("tabControl").SelectedIndex);
+            Assert.Equal(cancel, Get<Button>("btn_cancel").Visible);
+            Assert.Equal(cancel, Get<Button>("btn_cancel").Enabled);
+            Assert.Equal(relaunch, Get<Button>("btn_InstallRelaunch").Visible);
+            if (status != null)
+            {
+                Assert.Equal(status, Get<Label>("lbl_status").Text);
+            }
+        }
+
+        [Fact]
+        public void Opener_SetsTheTitleAndInstallButton()
+        {
+            form.Opener = "firmwareupdater";
+            Assert.Equal("Firmware Update", form.Text);
+            Assert.Equal("Update", Get<Button>("btn_InstallRelaunch").Text);
+            Assert.False(Get<Button>("btn_skip").Enabled);
+
+            form.Opener = "appupdater";
+            Assert.Equal("Software Update", form.Text);
+            Assert.Equal("Install and Relaunch", Get<Button>("btn_InstallRelaunch").Text);
+            Assert.True(Get<Button>("btn_skip").Enabled);
+        }
+
+        [Fact]
+        public void SetVersions_TrimsToThreePartsAndFallsBackToTheCurrentVersion()
+        {
+            form.SetVersions("1.2.3.4", "2.0.1.9");
+            Assert.StartsWith("TelriTia 2.0.1 is now available (you have 1.2.3).", Get<Label>("lbl_desc").Text);
+
+            form.SetVersions("1.2.3.4", null);
+            Assert.StartsWith("TelriTia 1.2.3 is now available (you have 1.2.3).", Get<Label>("lbl_desc").Text);
+            Assert.Equal("TelriTia 1.2.3 is currently the newest version available.", Get<Label>("lbl_upToDate_desc").Text);
+            Assert.Equal("You're up-to-date!", Get<Label>("lbl_up_to_date").Text);
+        }
+
+        [Fact]
+        public void UpdateProgress_ShowsThePercentAndRejectsValuesOutOfRange()
+        {
+            form.UpdateProgress(42);
+            Assert.Equal("Downloading...(42%)", Get<Label>("lbl_status").Text);
+            Assert.Equal(42, Get<ProgressBar>("progressBar1").Value);
+
+            Assert.Throws<ArgumentOutOfRangeException>(() => form.UpdateProgress(101));
+        }
+    }
+}

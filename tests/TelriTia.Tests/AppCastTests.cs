@@ -7,7 +7,7 @@ namespace TelriTia.Tests
 {
     public class AppCastTests
     {
-        static XElement Item(string version, params string[] categoryAndDomain)
+        internal static XElement Item(string version, params string[] categoryAndDomain)
         {
             XElement item = new XElement("item",
                 new XElement("title", " Title " + version + " "),

@@ -1,0 +1,201 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using TelriTia.Updater;
+using Xunit;
+
+namespace TelriTia.Tests
+{
+    /// <summary>
+    /// Runs AppUpdater.Instance, as Program does, against a feed and package that each test writes to a temp folder.
+    /// </summary>
+    public class AppUpdaterTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "telritia-tests-" + Guid.NewGuid());
+        readonly AppUpdater updater = AppUpdater.Instance;
+
+        public AppUpdaterTests()
+        {
+            Directory.CreateDirectory(dir);
+            // The program updates once a process; the singleton keeps the last package's installer.
+            typeof(AppUpdater).GetField("tempFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(updater, null);
+        }
+
+        public void Dispose()
+        {
+            AppUpdateForm form = Form;
+            if (form != null)
+            {
+                form.Invoke((Action)form.Close);
+                WaitFor(() => Form == null);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        AppUpdateForm Form
+        {
+            get { return (AppUpdateForm)typeof(AppUpdater).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(updater); }
+        }
+
+        T Control<T>(string field) where T : Control
+        {
+            return (T)typeof(AppUpdateForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        int Tab
+        {
+            get { return (int)Form.Invoke((Func<int>)(() => Control<TabControl>("tabControl").SelectedIndex)); }
+        }
+
+        void Click(string button)
+        {
+            Form.Invoke((Action)(() => Control<Button>(button).PerformClick()));
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(20))
+                {
+                    return false;
+                }
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+
+        string Link(string name)
+        {
+            return new Uri(Path.Combine(dir, name)).AbsoluteUri;
+        }
+
+        void Feed(string version, string package = "package.zip")
+        {
+            File.WriteAllText(Path.Combine(dir, "notes.html"), "<h3>Notes</h3>");
+            XElement item = AppCastTests.Item(version, "App", "telritia");
+            item.Element("releaseNotesLink").Value = Link("notes.html");
+            item.Element("enclosure").SetAttributeValue("url", Link(package));
+            new XElement("rss", new XElement("channel", item)).Save(Path.Combine(dir, "appcast.xml"));
+            updater.AppCastUrl = Link("appcast.xml");
+        }
+
+        void Package(string entry)
+        {
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "package.zip"), ZipArchiveMode.Create))
+            {
+                zip.CreateEntry(entry);
+            }
+        }
+
+        void Check()
+        {
+            updater.CheckAllUpdates(appcast => false, appcast => string.Empty, appcast => { });
+        }
+
+        [Fact]
+        public void Check_NewerItem_ShowsItThenDownloadReachesTheInstallPage()
+        {
+            Package("TelriTia-9.0.0.msi");
+            Feed("9.0.0");
+            Check();
+            Assert.Equal(0, Tab);
+            Assert.Contains("9.0.0", Control<Label>("lbl_desc").Text);
+            Assert.Contains("1.0.0", Control<Label>("lbl_desc").Text);
+
+            Click("btn_install");
+            Assert.True(WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible))));
+            Assert.Equal(1, Tab);
+            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "g-raid", "TelriTia-9.0.0.msi")));
+        }
+
+        [Theory]
+        [InlineData("readme.txt", "package.zip")]
+        [InlineData("TelriTia-9.0.0.msi", "missing.zip")]
+        public void Download_WithoutAnInstallerOrPackage_ShowsTheErrorPage(string entry, string link)
+        {
+            Package(entry);
+            Feed("9.0.0", link);
+            Check();
+            Click("btn_install");
+            Assert.True(WaitFor(() => Tab == 3));
+        }
+
+        [Fact]
+        public void Check_NotNewer_ShowsUpToDate()
+        {
+            Feed("1.0.0");
+            Check();
+            Assert.Equal(2, Tab);
+        }
+
+        [Fact]
+        public void SkipThisVersion_SavesItToTheConfigFile()
+        {
+            Feed("8.0.0");
+            Check();
+            Click("btn_skip");
+            Assert.True(WaitFor(() => Form == null));
+
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            try
+            {
+                Assert.Equal("8.0.0", config.AppSettings.Settings["update_skipVersion"].Value);
+            }
+            finally
+            {
+                config.AppSettings.Settings["update_skipVersion"].Value = "";
+                config.Save(ConfigurationSaveMode.Modified);
+            }
+        }
+
+        [Fact]
+        public void Hooks_AppendReleaseNotesOrContinueToTheNextStep()
+        {
+            Feed("9.0.0");
+            updater.CheckAllUpdates(appcast => true, appcast => "<p>Firmware</p>", appcast => Assert.Fail("no next step"));
+            Assert.Equal("<h3>Notes</h3><p>Firmware</p>", updater.appcast.GetAppItem().ReleaseNotes);
+            Form.Invoke((Action)Form.Close);
+            Assert.True(WaitFor(() => Form == null));
+
+            Feed("1.0.0");
+            AppCast next = null;
+            updater.CheckAllUpdates(appcast => true, appcast => string.Empty, appcast => next = appcast);
+            Assert.Same(updater.appcast, next);
+            Assert.Equal(1, Tab);
+        }
+
+        [Theory]
+        [InlineData("2.0.0", "", true)]
+        [InlineData("1.3.0", "", true)]
+        [InlineData("1.2.4", "", true)]
+        [InlineData("1.2.3", "", false)]
+        [InlineData("1.1.9", "", false)]
+        [InlineData("0.9.9", "", false)]
+        [InlineData("2.0", "", false)]
+        [InlineData("2.0.0", "2.0.0", false)]
+        public void HasNewerVersion_ComparesMajorMinorAndPatchAndHonoursTheSkippedVersion(string version, string skip, bool newer)
+        {
+            string current = updater.CurrentVersion;
+            updater.appcast = new AppCast();
+            updater.appcast.Parse(AppCastTests.Item(version, "App", "telritia"));
+            updater.SkipVersion = skip;
+            updater.CurrentVersion = "1.2.3";
+            try
+            {
+                Assert.Equal(newer, updater.HasNewerVersion);
+            }
+            finally
+            {
+                updater.CurrentVersion = current;
+            }
+        }
+    }
+}

@@ -24,9 +24,14 @@ namespace TelriTia.Tests
             form.Dispose();
         }
 
-        T Get<T>(string field)
+        internal static T Get<T>(AppUpdateForm form, string field)
         {
             return (T)typeof(AppUpdateForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        T Get<T>(string field)
+        {
+            return Get<T>(form, field);
         }
 
         [Theory]

@@ -29,13 +29,18 @@ namespace TelriTia.Tests
 
         public void Dispose()
         {
-            AppUpdateForm form = Form;
-            if (form != null)
+            if (Form != null)
             {
-                form.Invoke((Action)form.Close);
-                WaitFor(() => Form == null);
+                CloseForm();
             }
             Directory.Delete(dir, true);
+        }
+
+        bool CloseForm()
+        {
+            AppUpdateForm form = Form;
+            form.Invoke((Action)form.Close);
+            return WaitFor(() => Form == null);
         }
 
         AppUpdateForm Form
@@ -43,9 +48,9 @@ namespace TelriTia.Tests
             get { return (AppUpdateForm)typeof(AppUpdater).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(updater); }
         }
 
-        T Control<T>(string field) where T : Control
+        T Control<T>(string field)
         {
-            return (T)typeof(AppUpdateForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+            return AppUpdateFormTests.Get<T>(Form, field);
         }
 
         int Tab
@@ -162,8 +167,7 @@ namespace TelriTia.Tests
             Feed("9.0.0");
             updater.CheckAllUpdates(appcast => true, appcast => "<p>Firmware</p>", appcast => Assert.Fail("no next step"));
             Assert.Equal("<h3>Notes</h3><p>Firmware</p>", updater.appcast.GetAppItem().ReleaseNotes);
-            Form.Invoke((Action)Form.Close);
-            Assert.True(WaitFor(() => Form == null));
+            Assert.True(CloseForm());
 
             Feed("1.0.0");
             AppCast next = null;

@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using GFWizardBase;
 using TelriTia.Updater;
 using Xunit;
 
@@ -56,6 +58,46 @@ namespace TelriTia.Tests
             {
                 Assert.Equal(status, Get<Label>("lbl_status").Text);
             }
+        }
+
+        bool Resized()
+        {
+            bool done = false;
+            form.AfterResizeWindow += () => done = true;
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done && watch.Elapsed < TimeSpan.FromSeconds(5))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done;
+        }
+
+        [Fact]
+        public void SwitchPage_AnimatesTheWindowToThePageSizeAndShowsTheNotesAfter()
+        {
+            form.SwitchPage("main");
+            Assert.False(Get<WebBrowser>("releaseNotes").Visible);
+            Assert.True(Resized());
+            Assert.Equal(590, form.Width);
+            Assert.Equal(370, form.Height);
+            Assert.True(Get<WebBrowser>("releaseNotes").Visible);
+
+            form.SwitchPage("checking");
+            Assert.True(Resized());
+            Assert.Equal(429, form.Width);
+            Assert.Equal(169, form.Height);
+        }
+
+        [Theory]
+        [InlineData(1.0f, 429, 169)]
+        [InlineData(1.5f, 689, 254)]
+        public void DialogSize_GrowsAboveNinetySixDpiRoundingUp(float factor, int width, int height)
+        {
+            typeof(LocalizedForm).GetField("scalingFactor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, factor);
+            Func<string, int> size = name => (int)typeof(LocalizedForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            Assert.Equal(width, size("GetDialogWidth"));
+            Assert.Equal(height, size("GetDialogHeight"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.CSharp;
 using TelriTia.Updater;
 using Xunit;
 
@@ -92,12 +94,31 @@ namespace TelriTia.Tests
             updater.AppCastUrl = Link("appcast.xml");
         }
 
-        void Package(string entry)
+        void Package(string entry, string file = null)
         {
             using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "package.zip"), ZipArchiveMode.Create))
             {
-                zip.CreateEntry(entry);
+                if (file == null)
+                {
+                    zip.CreateEntry(entry);
+                }
+                else
+                {
+                    zip.CreateEntryFromFile(file, entry);
+                }
             }
+        }
+
+        /// <summary>
+        /// Reads the saved skip version and empties it, so that the next check shows the feed's version again.
+        /// </summary>
+        static string TakeSkipVersionFromConfigFile()
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            string skip = config.AppSettings.Settings["update_skipVersion"].Value;
+            config.AppSettings.Settings["update_skipVersion"].Value = "";
+            config.Save(ConfigurationSaveMode.Modified);
+            return skip;
         }
 
         void Check()
@@ -119,6 +140,26 @@ namespace TelriTia.Tests
             Assert.True(WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible))));
             Assert.Equal(1, Tab);
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "g-raid", "TelriTia-9.0.0.msi")));
+        }
+
+        [Fact]
+        public void InstallAndRelaunch_RunsTheDownloadedInstallerAndClosesTheDialog()
+        {
+            string installer = Path.Combine(dir, "installer.exe");
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "installer", "Installer.cs");
+            CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromFile(new CompilerParameters { GenerateExecutable = true, OutputAssembly = installer }, source);
+            Assert.False(compiled.Errors.HasErrors);
+            Package("TelriTia-9.0.0.msi", installer);
+            Feed("9.0.0");
+            Check();
+            Click("btn_install");
+            Assert.True(WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible))));
+
+            Click("btn_InstallRelaunch");
+            Assert.True(WaitFor(() => Form == null));
+            string log = Path.Combine(Path.GetTempPath(), "g-raid", "installer.log");
+            Assert.True(WaitFor(() => File.Exists(log)));
+            Assert.Contains("TelriTia-9.0.0.msi", File.ReadAllText(log));
         }
 
         [Theory]
@@ -149,15 +190,37 @@ namespace TelriTia.Tests
             Click("btn_skip");
             Assert.True(WaitFor(() => Form == null));
 
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            Assert.Equal("8.0.0", TakeSkipVersionFromConfigFile());
+        }
+
+        [Fact]
+        public void RemindMeLater_ClosesWithoutSkippingTheVersion()
+        {
+            Feed("8.0.0");
+            Check();
+            Click("btn_remindLater");
+            Assert.True(WaitFor(() => Form == null));
+            Assert.Equal("", TakeSkipVersionFromConfigFile());
+        }
+
+        [Fact]
+        public void CancelWhileChecking_ClosesTheDialogAndEndsTheCheck()
+        {
+            Feed("8.0.0");
+            Thread check = new Thread(Check);
+            check.Start();
             try
             {
-                Assert.Equal("8.0.0", config.AppSettings.Settings["update_skipVersion"].Value);
+                Assert.True(WaitFor(() => Form != null && Form.IsHandleCreated));
+                Assert.Equal(1, Tab);
+                Click("btn_cancel");
+                Assert.True(WaitFor(() => Form == null));
+                Assert.True(check.Join(TimeSpan.FromSeconds(20)));
             }
             finally
             {
-                config.AppSettings.Settings["update_skipVersion"].Value = "";
-                config.Save(ConfigurationSaveMode.Modified);
+                // Nothing in AppUpdater resets a cancel; the other tests check again.
+                typeof(AppUpdater).GetField("cancelUpdate", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             }
         }
 

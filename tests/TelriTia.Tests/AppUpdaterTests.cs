@@ -121,6 +121,12 @@ namespace TelriTia.Tests
             return skip;
         }
 
+        bool DownloadReachesTheInstallPage()
+        {
+            Click("btn_install");
+            return WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible)));
+        }
+
         void Check()
         {
             updater.CheckAllUpdates(appcast => false, appcast => string.Empty, appcast => { });
@@ -136,8 +142,7 @@ namespace TelriTia.Tests
             Assert.Contains("9.0.0", Control<Label>("lbl_desc").Text);
             Assert.Contains("1.0.0", Control<Label>("lbl_desc").Text);
 
-            Click("btn_install");
-            Assert.True(WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible))));
+            Assert.True(DownloadReachesTheInstallPage());
             Assert.Equal(1, Tab);
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "g-raid", "TelriTia-9.0.0.msi")));
         }
@@ -152,8 +157,7 @@ namespace TelriTia.Tests
             Package("TelriTia-9.0.0.msi", installer);
             Feed("9.0.0");
             Check();
-            Click("btn_install");
-            Assert.True(WaitFor(() => (bool)Form.Invoke((Func<bool>)(() => Control<Button>("btn_InstallRelaunch").Visible))));
+            Assert.True(DownloadReachesTheInstallPage());
 
             Click("btn_InstallRelaunch");
             Assert.True(WaitFor(() => Form == null));

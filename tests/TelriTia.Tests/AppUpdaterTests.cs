@@ -25,8 +25,6 @@ namespace TelriTia.Tests
         public AppUpdaterTests()
         {
             Directory.CreateDirectory(dir);
-            // The program updates once a process; the singleton keeps the last package's installer.
-            typeof(AppUpdater).GetField("tempFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(updater, null);
         }
 
         public void Dispose()
@@ -166,10 +164,30 @@ namespace TelriTia.Tests
             Assert.Contains("TelriTia-9.0.0.msi", File.ReadAllText(log));
         }
 
+        [Fact]
+        public void Check_WhenTheLastCheckTimeCannotBeSaved_StillShowsTheNewerItem()
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("update_lastCheck");
+            config.Save(ConfigurationSaveMode.Modified);
+            try
+            {
+                Feed("9.0.0");
+                Check();
+                Assert.Equal(0, Tab);
+            }
+            finally
+            {
+                config.AppSettings.Settings.Add("update_lastCheck", "0");
+                config.Save(ConfigurationSaveMode.Modified);
+            }
+        }
+
         [Theory]
         [InlineData("readme.txt", "package.zip")]
         [InlineData("TelriTia-9.0.0.msi", "missing.zip")]
-        public void Download_WithoutAnInstallerOrPackage_ShowsTheErrorPage(string entry, string link)
+        [InlineData("TelriTia-9.0.0.msi", "notes.html")]
+        public void Download_WithoutAnInstallerOrAReadablePackage_ShowsTheErrorPage(string entry, string link)
         {
             Package(entry);
             Feed("9.0.0", link);
@@ -207,25 +225,41 @@ namespace TelriTia.Tests
             Assert.Equal("", TakeSkipVersionFromConfigFile());
         }
 
-        [Fact]
-        public void CancelWhileChecking_ClosesTheDialogAndEndsTheCheck()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CancelOrCloseWhileChecking_EndsTheCheckAndTheNextCheckRunsAgain(bool cancel)
         {
             Feed("8.0.0");
-            Thread check = new Thread(Check);
-            check.Start();
-            try
+            Exception error = null;
+            Thread check = new Thread(() =>
             {
-                Assert.True(WaitFor(() => Form != null && Form.IsHandleCreated));
-                Assert.Equal(1, Tab);
+                try
+                {
+                    Check();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            check.Start();
+            Assert.True(WaitFor(() => Form != null && Form.IsHandleCreated));
+            Assert.Equal(1, Tab);
+            if (cancel)
+            {
                 Click("btn_cancel");
                 Assert.True(WaitFor(() => Form == null));
-                Assert.True(check.Join(TimeSpan.FromSeconds(20)));
             }
-            finally
+            else
             {
-                // Nothing in AppUpdater resets a cancel; the other tests check again.
-                typeof(AppUpdater).GetField("cancelUpdate", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+                Assert.True(CloseForm());
             }
+            Assert.True(check.Join(TimeSpan.FromSeconds(20)));
+            Assert.Null(error);
+
+            Check();
+            Assert.Equal(0, Tab);
         }
 
         [Fact]

@@ -68,7 +68,6 @@ namespace TelriTia.Updater
         #region public methods
         public void CheckAllUpdates(Func<AppCast, bool> OnAppCastDownloaded, Func<AppCast, string> GetAdditionalReleaseNotes, Action<AppCast> ContinueNextStep)
         {
-            if (cancelUpdate) return; 
             cancelUpdate = false;
             OnCloseCallback = null;
 
@@ -130,14 +129,21 @@ namespace TelriTia.Updater
                     appcast.Parse(item);
                 }
 
-                //Save to config file
-                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                KeyValueConfigurationCollection settings = config.AppSettings.Settings;
+                //Save to config file; the feed stands even where that fails.
+                try
+                {
+                    Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                    KeyValueConfigurationCollection settings = config.AppSettings.Settings;
 
-                settings["update_lastCheck"].Value = Now().ToString();
+                    settings["update_lastCheck"].Value = Now().ToString();
 
-                config.Save(ConfigurationSaveMode.Modified);
-                ConfigurationManager.RefreshSection(config.AppSettings.SectionInformation.Name); // Update the in-memory ConfigurationSectionCollection object with the new value.
+                    config.Save(ConfigurationSaveMode.Modified);
+                    ConfigurationManager.RefreshSection(config.AppSettings.SectionInformation.Name); // Update the in-memory ConfigurationSectionCollection object with the new value.
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("Saving the last check failed: " + e.Message);
+                }
 
                 return true;
             }
@@ -155,8 +161,10 @@ namespace TelriTia.Updater
 
             try
             {
-                WebClient client = new WebClient();
-                client.DownloadFile(item.ReleaseNotesLink, filepath);
+                using (WebClient client = new WebClient())
+                {
+                    client.DownloadFile(item.ReleaseNotesLink, filepath);
+                }
 
                 if (File.Exists(filepath)) return File.ReadAllText(filepath);
             }
@@ -169,7 +177,8 @@ namespace TelriTia.Updater
 
         protected void InvokeAction(Action callback)
         {
-            if (form != null && form.InvokeRequired != false)
+            if (form == null) return; // the dialog is closed
+            if (form.InvokeRequired != false)
             {
                 form.Invoke((Action)(() =>
                 {
@@ -204,6 +213,7 @@ namespace TelriTia.Updater
 
         public void ShowUpdatesForm(string startUpPage, Action<AppUpdateForm> OnFormCreated)
         {
+            ManualResetEvent loaded = new ManualResetEvent(false);
             // start in a new thread
             Thread thread = new Thread(() =>
             {
@@ -215,7 +225,7 @@ namespace TelriTia.Updater
                 form.Download += OnDownload;
                 form.CancelDownload += OnCancelDownload;
                 form.InstallUpdate += OnInstallUpdate;
-
+                form.Load += delegate { loaded.Set(); };
 
                 if (OnFormCreated != null) OnFormCreated(form);
                 form.BringToFront();
@@ -230,6 +240,7 @@ namespace TelriTia.Updater
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            loaded.WaitOne(); // the form has its window, so InvokeAction reaches it
         }
 
         public void CloseUpdatesForm()
@@ -263,7 +274,7 @@ namespace TelriTia.Updater
 
         protected bool CheckedToday()
         {
-            var lastVersion = System.Convert.ToInt32(ConfigurationManager.AppSettings["update_lastVersion"].ToString());
+            var lastVersion = System.Convert.ToInt32(ConfigurationManager.AppSettings["update_lastCheck"].ToString());
             return (Now() - lastVersion) < 86400;
         }
 
@@ -452,17 +463,22 @@ namespace TelriTia.Updater
 
         protected virtual bool Unzip(string zipFile)
         {
-            using (var zip = ZipFile.OpenRead(zipFile))
+            tempFile = null;
+            try
             {
-                foreach (var entry in zip.Entries)
+                using (var zip = ZipFile.OpenRead(zipFile))
                 {
-                    if (entry.FullName.EndsWith(".msi", StringComparison.OrdinalIgnoreCase))
+                    foreach (var entry in zip.Entries)
                     {
-                        tempFile = Path.Combine(ExtractPath, entry.FullName);
-                        break;
+                        if (entry.FullName.EndsWith(".msi", StringComparison.OrdinalIgnoreCase))
+                        {
+                            tempFile = Path.Combine(ExtractPath, entry.FullName);
+                            break;
+                        }
                     }
                 }
             }
+            catch { }
 
             if (tempFile != null)
             {
@@ -507,7 +523,10 @@ namespace TelriTia.Updater
         #endregion
 
         #region public
-        public void Dispose() { }
+        public void Dispose()
+        {
+            if (client != null) client.Dispose();
+        }
         #endregion
 
         #region public static

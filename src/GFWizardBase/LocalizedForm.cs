@@ -31,10 +31,12 @@ namespace GFWizardBase
             {
                 try
                 {
-                    Graphics g = this.CreateGraphics();
-                    float dpi = g.DpiX;
-                    float dpi_y = g.DpiY;
-                    scalingFactor = dpi_y / 96;
+                    using (Graphics g = this.CreateGraphics())
+                    {
+                        float dpi = g.DpiX;
+                        float dpi_y = g.DpiY;
+                        scalingFactor = dpi_y / 96;
+                    }
                 }
                 catch
                 {
@@ -91,8 +93,8 @@ namespace GFWizardBase
 
         /// <summary>
         /// Starts an animated resize toward w by h. Each 40 ms tick moves a fifth of the starting
-        /// distance, so a change completes in about five ticks. Going from 429 to 459 wide gives
-        /// steps of 6.
+        /// distance, at least a pixel, so a change completes in about five ticks. Going from 429 to
+        /// 459 wide gives steps of 6.
         /// </summary>
         protected void ResizeWindow(int w, int h)
         {
@@ -111,8 +113,8 @@ namespace GFWizardBase
             targetWindowHeight = h;
             shrinkWindowWidth = targetWindowWidth < this.Width;
             shrinkWindowHeight = targetWindowHeight < this.Height;
-            deltaX = Math.Abs(targetWindowWidth - this.Width) / 5;
-            deltaY = Math.Abs(targetWindowHeight - this.Height) / 5;
+            deltaX = Math.Max(1, Math.Abs(targetWindowWidth - this.Width) / 5);
+            deltaY = Math.Max(1, Math.Abs(targetWindowHeight - this.Height) / 5);
             timer1.Interval = 40;
             timer1.Enabled = true;
         }

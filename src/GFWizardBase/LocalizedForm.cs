@@ -33,9 +33,7 @@ namespace GFWizardBase
                 {
                     using (Graphics g = this.CreateGraphics())
                     {
-                        float dpi = g.DpiX;
-                        float dpi_y = g.DpiY;
-                        scalingFactor = dpi_y / 96;
+                        scalingFactor = g.DpiY / 96;
                     }
                 }
                 catch
@@ -66,19 +64,11 @@ namespace GFWizardBase
         /// </summary>
         protected void InvokeAction(System.Action callback)
         {
-            System.Action action = null;
             if (this.InvokeRequired)
             {
                 try
                 {
-                    if (action == null)
-                    {
-                        action = delegate
-                        {
-                            callback();
-                        };
-                    }
-                    this.Invoke(action);
+                    this.Invoke(callback);
                 }
                 catch { }
             }

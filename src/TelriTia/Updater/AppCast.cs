@@ -56,7 +56,7 @@ namespace TelriTia.Updater
                 Version = enclosure.Attribute("version").Value,
                 DownloadLink = enclosure.Attribute("url").Value,
                 ReleaseNotesLink = xe.Element("releaseNotesLink").Value.Trim(),
-                Length = (long)System.Convert.ToInt64(enclosure.Attribute("length").Value)
+                Length = System.Convert.ToInt64(enclosure.Attribute("length").Value)
             };
             // Only the first category element counts; any further ones are ignored.
             foreach (XElement category in xe.Elements("category"))

@@ -105,10 +105,10 @@ namespace TelriTia.Updater
                 return;
             }
 
-            Action ac = () => {
+            InvokeAction(() => {
                 form.SetVersions(CurrentVersion, null);
                 form.SwitchPage("up-to-date");
-            }; InvokeAction(ac);
+            });
         }
         #endregion
 
@@ -178,12 +178,9 @@ namespace TelriTia.Updater
         protected void InvokeAction(Action callback)
         {
             if (form == null) return; // the dialog is closed
-            if (form.InvokeRequired != false)
+            if (form.InvokeRequired)
             {
-                form.Invoke((Action)(() =>
-                {
-                    callback();
-                }));
+                form.Invoke(callback);
             }
             else
             {
@@ -249,11 +246,10 @@ namespace TelriTia.Updater
 
             try
             {
-                Action ac = () =>
+                InvokeAction(() =>
                 {
                     form.Visible = false;
-                };
-                InvokeAction(ac);
+                });
             }
             catch { }
 
@@ -261,11 +257,10 @@ namespace TelriTia.Updater
             Thread.Sleep(500);
             try
             {
-                Action ac = () =>
+                InvokeAction(() =>
                 {
                     form.Close();
-                };
-                InvokeAction(ac);
+                });
             }
             catch { }
 

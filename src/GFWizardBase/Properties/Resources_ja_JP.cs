@@ -26,8 +26,8 @@ namespace GFWizardBase.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager ResourceManager = new ResourceManager("GFWizardBase.Properties.Resources_ja-JP", typeof(Resources_ja_JP).Assembly);
-                    resourceMan = ResourceManager;
+                    ResourceManager temp = new ResourceManager("GFWizardBase.Properties.Resources_ja-JP", typeof(Resources_ja_JP).Assembly);
+                    resourceMan = temp;
                 }
                 return resourceMan;
             }

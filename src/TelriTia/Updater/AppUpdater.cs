@@ -269,14 +269,14 @@ namespace TelriTia.Updater
 
         protected bool CheckedToday()
         {
-            var lastVersion = System.Convert.ToInt32(ConfigurationManager.AppSettings["update_lastCheck"].ToString());
-            return (Now() - lastVersion) < 86400;
+            var lastCheck = System.Convert.ToInt32(ConfigurationManager.AppSettings["update_lastCheck"].ToString());
+            return (Now() - lastCheck) < 86400;
         }
 
         protected long Now()
         {
             long num = DateTime.UtcNow.Ticks - DateTime.Parse("01/01/1970 00:00:00").Ticks;
-            num /= 10000000; //Convert windows ticks to seconds
+            num /= TimeSpan.TicksPerSecond; //Convert windows ticks to seconds
             return num;
         }
 
